@@ -1,0 +1,78 @@
+using System;
+using UnityEngine;
+
+namespace AssemblyCSharp
+{
+	/// <summary>
+	/// Tutorial step that shows a power-up and completes 4 s after the released egg hits a web.
+	/// </summary>
+	public class BonusStep : TutorialStep
+	{
+		public BonusStep (TutorialStepHelper helper) : base(helper)
+		{
+		}
+		
+		public override void OnLoad ()
+		{
+			base.OnLoad ();
+			
+			helper.touchInput.enabled = true;
+			// RayCastOnly is set so taps reach the power-up; OnStepCompleted returns the mode to
+			// Both.
+			helper.touchInput.mode = Touch2.InteractionMode.RayCastOnly;
+			helper.bonus.transform.localPosition = new Vector3(0, 5);
+			
+			// Creates two platforms in screen coordinates, at one-third and two-thirds of the
+			// width and mid-height, so a web is ready to catch the egg.
+			helper.touchInput.CreatePlatforms(new Vector3[] { new Vector3(Screen.width / 3f, Screen.height / 2f), new Vector3(2f * Screen.width / 3f, Screen.height / 2f)});
+			
+			helper.eggTransform.gameObject.SetActive(false);
+			helper.mossTranform.gameObject.SetActive(false);
+			helper.target.gameObject.SetActive(false);
+			helper.bonus.gameObject.SetActive(true);
+						
+			// Both handlers unsubscribe themselves on their first call. Removing a new delegate
+			// for the same method works because delegates compare by target and method.
+			LevelManager.WebHit += new EventHandler(HandleWebHit);
+			LevelManager.BonusTriggered += new EventHandler(HandleBonusTriggered);
+		}
+
+		/// <summary>
+		/// The egg is released from y = 25 only after the power-up fires.
+		/// </summary>
+		void HandleBonusTriggered (object sender, EventArgs e)
+		{
+			LevelManager.BonusTriggered -= new EventHandler(HandleBonusTriggered);
+			helper.eggTransform.gameObject.SetActive(true);
+			ResetEgg(new Vector3(0, 25f));
+		}
+		
+		void HandleWebHit (object sender, EventArgs e)
+		{
+			// The coroutine runs on the egg's EggBehavior. Unity stops it if that object is
+			// deactivated before the 4 s pass.
+			eu = helper.eggTransform.GetComponent<EggBehavior>().StartCoroutine(FireStepCompleted(4f));
+			LevelManager.WebHit -= new EventHandler(HandleWebHit);
+		}
+		
+		public override void OnUpdate ()
+		{
+		}
+		
+		public override string Text {
+			get {
+				return "Tap on Powerups to activate them.\r\n\r\nSome Powerups have desired effects,\r\nand some don't.";
+			}
+		}
+		
+		/// <summary>
+		/// StopBonus is called here so the power-up's effect does not carry into the next step.
+		/// </summary>
+		protected override void OnStepCompleted ()
+		{
+			base.OnStepCompleted ();
+			helper.bonus.GetComponent<TutorialBonusBehavior>().StopBonus();
+			helper.touchInput.mode = Touch2.InteractionMode.Both;
+		}
+	}
+}
