@@ -406,7 +406,7 @@ public class Touch2 : MonoBehaviour {
             platform.GetComponent<SpriteRenderer>().color = platformColor;
 
             // set its position and scale
-            Common.SetPositionAndSize(platform, p0: interpolates[start], p1: interpolates[i]);
+            Common.SetPositionAndSize(platform, interpolates[start], interpolates[i], 0.5f, 2f);
 
             // add new platform to list
             platforms.Add(platform);
@@ -534,6 +534,8 @@ public class Touch2 : MonoBehaviour {
                 startTime = null;
             }
         }
+
+        SpiderBehavior.Instance.ActivateSuperPower(false);
 
         // stop wind sound
         SoundController.Instance.StopSound();

@@ -22,9 +22,12 @@ namespace AssemblyCSharp
 			helper.touchInput.mode = Touch2.InteractionMode.RayCastOnly;
 			helper.bonus.transform.localPosition = new Vector3(0, 5);
 			
-			// Creates two platforms in screen coordinates, at one-third and two-thirds of the
-			// width and mid-height, so a web is ready to catch the egg.
-			helper.touchInput.CreatePlatforms(new Vector3[] { new Vector3(Screen.width / 3f, Screen.height / 2f), new Vector3(2f * Screen.width / 3f, Screen.height / 2f)});
+			// Spins a web between the screen's points at one-third and two-thirds of the width and
+			// mid-height, turned into world points as CreatePlatforms expects, to catch the egg.
+			// A release in SuperPowerStep leaves a removal of the webs pending for 3 s, which would
+			// clear this web before the egg reaches it.
+			TimerBehavior.Instance.RemoveEvents("RemoveWebs");
+			helper.touchInput.CreatePlatforms(new Vector3[] { Camera.main.ScreenToWorldPoint(new Vector3(Screen.width / 3f, Screen.height / 2f)), Camera.main.ScreenToWorldPoint(new Vector3(2f * Screen.width / 3f, Screen.height / 2f))});
 			
 			helper.eggTransform.gameObject.SetActive(false);
 			helper.mossTranform.gameObject.SetActive(false);

@@ -28,6 +28,9 @@ namespace AssemblyCSharp
 		public override void ActivateBonus()
 		{
 			base.ActivateBonus ();
+			// Removed first, so activating again never subscribes the handler twice.
+			GameControl.Instance.CurrentLevelMetadata.PropertyChanged -= HandlePropertyChanged;
+			GameControl.Instance.CurrentLevelMetadata.PropertyChanged += HandlePropertyChanged;
 
 			// Change physics2d gravity
 			Physics2D.gravity = gravity;

@@ -16,7 +16,7 @@ namespace AssemblyCSharp
             base.CreateScene(parent);
             int total = 0;
             new LevelBuilder(parent)
-                .Eggs(Color.white, 1, 3f, 0f, out total)
+                .Eggs(Color.white, 1, 3f, 0f, ref total)
                 .Target(new Vector3(0f, -23f, 0), Quaternion.identity, new Vector3(2.5f, 2.5f), Color.white);
             // TotalEggs comes from the count the builder reports, so the metadata always matches
             // the spawned eggs.

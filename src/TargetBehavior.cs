@@ -1,0 +1,35 @@
+using UnityEngine;
+using AssemblyCSharp;
+
+/// <summary>
+/// Catches the eggs of its own colour; a black target is a trap, and an egg in it is lost.
+/// Eggs of another colour pass through.
+/// </summary>
+public class TargetBehavior : MonoBehaviour {
+
+    public Color color;
+
+    // Points for each egg caught.
+    const int eggPoints = 100;
+
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.tag != "Egg") return;
+
+        var metadata = GameControl.Instance.CurrentLevelMetadata;
+        if (color == Color.black)
+        {
+            Destroy(other.gameObject);
+            metadata.MissedEggs++;
+            LevelManager.OnEggMissed();
+        }
+        else if (other.GetComponent<SpriteRenderer>().color == color)
+        {
+            Destroy(other.gameObject);
+            metadata.CaughtEggs++;
+            metadata.CurrentScore += eggPoints;
+            LevelManager.OnEggHit();
+            SoundController.Instance.PlaySound(SoundController.SoundType.EggInTarget);
+        }
+    }
+}
