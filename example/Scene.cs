@@ -68,7 +68,6 @@ public static class Scene
         // The play field that each level builds on.
         var level = Prefab("Level");
         Field(level, web, platform, residue, typeof(FloorBehavior));
-        Obj("Spider", level, typeof(SpriteRenderer), typeof(SpiderBehavior)).transform.localPosition = new Vector3(0, 28);
         Obj("GameControl", null, typeof(GameControl)).GetComponent<GameControl>().levelPrefab = level;
 
         var ui = Obj("UIManager", null, typeof(RectTransform), typeof(Image), typeof(UIManager)).GetComponent<UIManager>();
@@ -130,7 +129,7 @@ public static class Scene
 
     /// <summary>
     /// The parts that Touch2 looks up on a play field: the floor with its particles, below the
-    /// field, and the particles of the super power.
+    /// field, the particles of the super power, and the spider that spins the web.
     /// </summary>
     static void Field(GameObject root, PhysicsMaterial2D web, GameObject platform, GameObject residue, Type floorBehavior)
     {
@@ -143,6 +142,7 @@ public static class Scene
         floor.transform.localScale = new Vector3(200, 2, 1);
         floor.GetComponent<BoxCollider2D>().isTrigger = true;
         Obj("CentricParticleSystem", root, typeof(ParticleSystem)).SetActive(false);
+        Obj("Spider", root, typeof(SpriteRenderer), typeof(SpiderBehavior)).transform.localPosition = new Vector3(0, 28);
     }
 
     static GameObject Egg(GameObject egg, GameObject particles)
@@ -171,7 +171,9 @@ public static class Scene
         Egg(Obj("Egg", tutorial), particles);
         var moss = Obj("Moss", tutorial, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(MossBehavior));
         moss.tag = "Obstacle";
-        moss.transform.localPosition = new Vector3(10, 3);
+        // The egg of the super power step rests on it until gravity turns upward.
+        moss.transform.localPosition = new Vector3(0, -9);
+        moss.transform.localScale = new Vector3(4, 1, 1);
         Target("Target", tutorial, particles);
         Target("FalseTarget", tutorial, particles).SetActive(false);
         Obj("Right", tutorial, typeof(SpriteRenderer)).SetActive(false);

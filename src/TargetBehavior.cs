@@ -26,8 +26,9 @@ public class TargetBehavior : MonoBehaviour {
         else if (other.GetComponent<SpriteRenderer>().color == color)
         {
             Destroy(other.gameObject);
-            metadata.CaughtEggs++;
+            // The score first, since the last catch ends the level with the score it has then.
             metadata.CurrentScore += eggPoints;
+            metadata.CaughtEggs++;
             LevelManager.OnEggHit();
             SoundController.Instance.PlaySound(SoundController.SoundType.EggInTarget);
         }

@@ -58,6 +58,10 @@ namespace AssemblyCSharp
 			LevelManager.EggHit -= OnEggHandled;
 			LevelManager.EggMissed -= OnEggHandled;
 			LevelMetadata.PropertyChanged -= OnMetadataPropertyChanged;
+			// What the play left scheduled must not reach the next one: its egg drops, power-ups and
+			// the removal of its web.
+			foreach (var group in new[] { "Egg", "ShowBonus", "Bonus", "RemoveWebs" })
+				TimerBehavior.Instance.RemoveGroup(group);
 		}
 
 		private void OnEggSpawned(object sender, EventArgs e)
