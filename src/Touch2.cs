@@ -187,6 +187,8 @@ public class Touch2 : MonoBehaviour {
             if (superPowerTimeLeft <= 0)
             {
                 ResetGravity();
+                // An empty bar ends the super power for this press; a new press may start it again.
+                touchStartTime = null;
             }
         } else
         {

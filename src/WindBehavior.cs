@@ -7,7 +7,8 @@ using System.Collections;
 public class WindBehavior : MonoBehaviour {
 
     /// <summary>
-    /// Turns the wind off and on every duration seconds of scaled time, for as long as it lives.
+    /// The wind waits duration seconds of scaled time, then turns on, and goes on turning off and
+    /// on every duration seconds for as long as it lives.
     /// </summary>
     public void AddWindAlternation(float duration)
     {
@@ -18,6 +19,8 @@ public class WindBehavior : MonoBehaviour {
     {
         var effector = GetComponent<AreaEffector2D>();
         var particles = transform.FindChild("ParticleEmitter").GetComponent<ParticleSystem>();
+        effector.enabled = false;
+        particles.Stop();
         while (true)
         {
             yield return new WaitForSeconds(duration);

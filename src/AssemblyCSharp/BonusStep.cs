@@ -35,7 +35,9 @@ namespace AssemblyCSharp
 			helper.bonus.gameObject.SetActive(true);
 						
 			// Both handlers unsubscribe themselves on their first call. Removing a new delegate
-			// for the same method works because delegates compare by target and method.
+			// for the same method works because delegates compare by target and method. An exit
+			// before the hit leaves HandleWebHit subscribed, so it is removed first.
+			LevelManager.WebHit -= new EventHandler(HandleWebHit);
 			LevelManager.WebHit += new EventHandler(HandleWebHit);
 			LevelManager.BonusTriggered += new EventHandler(HandleBonusTriggered);
 		}
@@ -52,6 +54,8 @@ namespace AssemblyCSharp
 		
 		void HandleWebHit (object sender, EventArgs e)
 		{
+			// Left subscribed by an exit, it would hear the web of HitWebStep.
+			if (!isCurrentStep) return;
 			// The coroutine runs on the egg's EggBehavior. Unity stops it if that object is
 			// deactivated before the 4 s pass.
 			eu = helper.eggTransform.GetComponent<EggBehavior>().StartCoroutine(FireStepCompleted(4f));

@@ -26,6 +26,8 @@ namespace AssemblyCSharp
 		
 			// Restores normal time, because RemoveWebStep freezes it with timeScale 0.
 			Time.timeScale = 1;
+			// An exit before the hit leaves it subscribed, so it is removed first.
+			LevelManager.WebHit -= new EventHandler(HandleWebHit);
 			LevelManager.WebHit += new EventHandler(HandleWebHit);
 		}
 		

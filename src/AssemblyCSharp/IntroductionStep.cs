@@ -27,6 +27,8 @@ namespace AssemblyCSharp
 			base.OnLoad ();
 			// Zero gravity holds the egg placed at (0, 9) in place until the player taps.
 			Physics2D.gravity = Vector2.zero;
+			// An exit from RemoveWebStep leaves time frozen.
+			Time.timeScale = 1;
 			helper.touchInput.enabled = false;
 		
 			helper.touchInput.DestroyPlatforms(true, false);

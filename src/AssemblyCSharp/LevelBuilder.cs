@@ -75,8 +75,8 @@ namespace AssemblyCSharp
 		}
 
 		/// <summary>
-		/// The levels name the last argument delay (Level1_9); WindBuilder takes it as the period
-		/// of the wind's alternation, and 0 keeps the wind steady.
+		/// The levels name the last argument delay (Level1_9): the wind starts after it, then
+		/// alternates with it as its period (WindBuilder's duration); 0 keeps the wind steady.
 		/// </summary>
 		public WindBuilder Wind (Vector3 position, Quaternion rotation, Vector3 scale, float magnitude, float variance, float delay = 0)
 		{

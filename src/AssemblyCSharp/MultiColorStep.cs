@@ -37,12 +37,15 @@ namespace AssemblyCSharp
 			helper.falseTarget.transform.localScale = new Vector3(2.5f, 2.5f);
 			
 			// Subscribes to LevelManager.EggHit directly; the handler unsubscribes itself on the
-			// second hit.
+			// second hit. An exit before then leaves it subscribed, so it is removed first.
+			LevelManager.EggHit -= new EventHandler(HandleEggHit);
 			LevelManager.EggHit += new EventHandler(HandleEggHit);
 		}
 		
 		void HandleEggHit (object sender, EventArgs e)
 		{
+			// Left subscribed by an exit, it would count the eggs of FreeFallStep.
+			if (!isCurrentStep) return;
 			hitCounter ++;
 			
 			switch ( hitCounter )
