@@ -18,7 +18,9 @@ public class LevelButtonsBehavior : ButtonsContainerBehavior
         back.onClick.AddListener(() =>
         {
             SoundController.Instance.PlaySound(SoundController.SoundType.Click);
-            UIManager.Instance.BackToPreviousDisplay();
+            // Always the stages: this screen is also opened from the results and from a quit level,
+            // which the back stack would return to.
+            UIManager.Instance.SetCurrentDisplay(UIManager.DisplayType.Worlds, false);
         });
     }
 

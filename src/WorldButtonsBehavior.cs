@@ -16,7 +16,9 @@ public class WorldButtonsBehavior : ButtonsContainerBehavior
         back.onClick.AddListener(() =>
         {
             SoundController.Instance.PlaySound(SoundController.SoundType.Click);
-            UIManager.Instance.BackToPreviousDisplay();
+            // Always the main menu: after a level is played the back stack still holds its
+            // screens, which it would return to.
+            UIManager.Instance.SetCurrentDisplay(UIManager.DisplayType.MainMenu, false);
         });
     }
 

@@ -29,7 +29,7 @@ public class LevelTests
     /// <summary>
     /// Waits a tenth of a second at a time, up to a minute, until the screen shows the text.
     /// </summary>
-    public static string Until(string text)
+    static string Until(string text)
     {
         var output = "";
         for (int i = 0; i < 600 && !output.Contains(text); i++) output = Play.Do("wait 0.1");

@@ -15,7 +15,6 @@ public class ScreenTests
     static void Press(UIManager.DisplayType display, string name)
     {
         UIManager.Instance.displays[display].transform.FindChild(name).GetComponent<Button>().onClick.Invoke();
-        Play.Do("wait 0");
     }
 
     [Fact]
@@ -46,6 +45,8 @@ public class ScreenTests
         Assert.Contains("button 0: 1-1 | 0/3", output);
         Assert.Contains("button 1 (not interactable): 1-2 | 0/3", output);
         Assert.Contains("button 14 (not interactable): 1-15 | 0/3", output);
+        // The levels are also opened from the results of a level, and Back still leads up.
+        Assert.Contains("[Levels]", Play.Last(Play.Do("click 0", "wait 12", "click LevelsButton")));
         Assert.Contains("[Worlds]", Play.Last(Play.Do("click BackButton")));
         Assert.Contains("[MainMenu]", Play.Last(Play.Do("click BackButton")));
     }
@@ -140,6 +141,10 @@ public class ScreenTests
         for (int i = 0; i < 3; i++) output += Play.Do("key Escape", "click RestartButton");
         Assert.DoesNotContain("interstitial", output);
         Assert.Contains("ad: interstitial interstitial-ad-unit-placeholder shown", Play.Do("key Escape", "click RestartButton"));
+        output = "";
+        for (int i = 0; i < 5; i++) output += Play.Do("key Escape", "click RestartButton");
+        // One more on the tenth load: a shown interstitial is replaced by a new one.
+        Assert.Equal(2, output.Split("ad: interstitial").Length);
     }
 
     [Fact]
