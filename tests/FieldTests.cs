@@ -8,30 +8,15 @@ using Xunit;
 /// </summary>
 public class FieldTests
 {
-    /// <summary>
-    /// The pieces of that name that the level built under its field.
-    /// </summary>
-    static Transform[] Pieces(string name)
-    {
-        var level = GameControl.Instance.activeLevelGameObject.transform;
-        return Enumerable.Range(0, level.childCount).Select(level.GetChild).Where(t => t.name == name).ToArray();
-    }
-
-    static void Open(int stage, int level)
-    {
-        GameControl.Instance.QuitLevel();
-        GameControl.Instance.LoadLevel(stage, level);
-    }
-
     [Fact]
     public void ALevelOfEachStageLoadsWithItsTip()
     {
         if (Play.Elsewhere()) return;
         Play.Start();
         Assert.Contains("TipText: Tip: Swipe screen to spawn a web", Play.Level(0, 0));
-        Open(1, 0);
+        Play.Open(1, 0);
         Assert.Contains("TipText: Tip: Use the super-power to slow the fall of eggs before they hit branches.", Play.Do("wait 0.1"));
-        Open(2, 8);
+        Play.Open(2, 8);
         var output = Play.Do("wait 0.1");
         Assert.Contains("TipText: Tip: Use Super Power to slow the fall of eggs.", output);
         Assert.Contains("CounterText: 0/", output);
@@ -43,13 +28,13 @@ public class FieldTests
         if (Play.Elsewhere()) return;
         Play.Start();
         Play.Level(0, 0);
-        Assert.Equal(new[] { Color.white }, Pieces("EggEmitter").Select(e => e.FindChild("Emitter").GetComponent<EggsEmitterBehavior>().color));
-        Assert.Equal(new[] { Color.white }, Pieces("Target").Select(t => t.GetComponent<TargetBehavior>().color));
+        Assert.Equal(new[] { Color.white }, Play.Pieces("EggEmitter").Select(e => e.FindChild("Emitter").GetComponent<EggsEmitterBehavior>().color));
+        Assert.Equal(new[] { Color.white }, Play.Pieces("Target").Select(t => t.GetComponent<TargetBehavior>().color));
         Assert.Equal(1, GameControl.Instance.CurrentLevelMetadata.TotalEggs);
 
-        Open(0, 4);
-        Assert.Equal(new[] { Color.blue, Color.yellow }, Pieces("EggEmitter").Select(e => e.FindChild("Emitter").GetComponent<EggsEmitterBehavior>().color));
-        Assert.Equal(new[] { Color.blue, Color.yellow }, Pieces("Target").Select(t => t.GetComponent<TargetBehavior>().color));
+        Play.Open(0, 4);
+        Assert.Equal(new[] { Color.blue, Color.yellow }, Play.Pieces("EggEmitter").Select(e => e.FindChild("Emitter").GetComponent<EggsEmitterBehavior>().color));
+        Assert.Equal(new[] { Color.blue, Color.yellow }, Play.Pieces("Target").Select(t => t.GetComponent<TargetBehavior>().color));
         Assert.Contains("CounterText: 0/10", Play.Do("wait 0.1"));
     }
 
@@ -59,15 +44,15 @@ public class FieldTests
         if (Play.Elsewhere()) return;
         Play.Start();
         Play.Level(0, 0);
-        Open(0, 6);
-        var moss = Pieces("Moss");
+        Play.Open(0, 6);
+        var moss = Play.Pieces("Moss");
         Assert.Equal(2, moss.Length);
         Assert.All(moss, m => Assert.Equal("Obstacle", m.tag));
         Assert.All(moss, m => Assert.False(m.GetComponent<AutoMovement>().enabled));
 
         // 1-9: a wind of magnitude 4 that starts after 3 seconds, then turns off and on every 3.
-        Open(0, 8);
-        var wind = Pieces("Wind").Single().GetComponent<AreaEffector2D>();
+        Play.Open(0, 8);
+        var wind = Play.Pieces("Wind").Single().GetComponent<AreaEffector2D>();
         Assert.Equal(4f, wind.forceMagnitude);
         Assert.False(wind.enabled);
         Play.Do("wait 3.1");
@@ -76,8 +61,8 @@ public class FieldTests
         Assert.False(wind.enabled);
 
         // 1-8: the target moves along its points.
-        Open(0, 7);
-        var target = Pieces("Target").Single();
+        Play.Open(0, 7);
+        var target = Play.Pieces("Target").Single();
         var start = target.position;
         Play.Do("wait 1");
         Assert.NotEqual(start, target.position);
@@ -90,13 +75,13 @@ public class FieldTests
         Play.Start();
         Play.Level(0, 0);
         // 1-5: blue eggs 6 s apart from 0, yellow ones from 3, all after the 3 s of Get Ready.
-        Open(0, 4);
+        Play.Open(0, 4);
         Assert.DoesNotContain("EmitEgg", Play.Do("wait 2.9"));
         Assert.Contains("sounds: EmitEgg", Play.Do("wait 0.2"));
-        Assert.Equal(new[] { Color.blue }, Pieces("Egg").Select(e => e.GetComponent<SpriteRenderer>().color));
+        Assert.Equal(new[] { Color.blue }, Play.Pieces("Egg").Select(e => e.GetComponent<SpriteRenderer>().color));
         Assert.DoesNotContain("EmitEgg", Play.Do("wait 2.8"));
         Play.Do("wait 0.2");
-        Assert.Equal(Color.yellow, Pieces("Egg").Last().GetComponent<SpriteRenderer>().color);
+        Assert.Equal(Color.yellow, Play.Pieces("Egg").Last().GetComponent<SpriteRenderer>().color);
     }
 
     [Fact]
@@ -119,16 +104,16 @@ public class FieldTests
         Play.Start();
         Play.Level(0, 0);
         // 1-5: the first blue egg falls between the targets to the floor.
-        Open(0, 4);
+        Play.Open(0, 4);
         var output = Play.Do("wait 7");
         Assert.Contains("EggFalling", output);
         Assert.Contains("ScoreText: 0", Play.Last(output));
         Assert.Contains("CounterText: 1/10", Play.Last(output));
 
         // 1-3: an egg put over the black target is lost in it.
-        Open(0, 2);
+        Play.Open(0, 2);
         Play.Do("wait 3.1");
-        Pieces("Egg").First().position = new Vector3(10, -18);
+        Play.Pieces("Egg").First().position = new Vector3(10, -18);
         output = Play.Do("wait 1");
         Assert.DoesNotContain("EggFalling", output);
         Assert.Contains("CounterText: 1/10", output);
@@ -142,11 +127,11 @@ public class FieldTests
         Play.Start();
         Play.Level(0, 0);
         // 2-9: a branch across the middle, under the eggs.
-        Open(1, 8);
+        Play.Open(1, 8);
         var output = Play.Do("wait 6");
         Assert.Contains("EggCracked", output);
         Assert.Contains("CounterText: 1/20", output);
-        Assert.Empty(Pieces("Egg"));
+        Assert.Empty(Play.Pieces("Egg"));
     }
 
     [Fact]

@@ -80,6 +80,24 @@ static class Play
     }
 
     /// <summary>
+    /// Ends the level in play and opens another, even one that is locked, as its button would.
+    /// </summary>
+    public static void Open(int stage, int level)
+    {
+        GameControl.Instance.QuitLevel();
+        GameControl.Instance.LoadLevel(stage, level);
+    }
+
+    /// <summary>
+    /// The pieces of that name that the level in play built under its field.
+    /// </summary>
+    public static Transform[] Pieces(string name)
+    {
+        var level = GameControl.Instance.activeLevelGameObject.transform;
+        return Enumerable.Range(0, level.childCount).Select(level.GetChild).Where(t => t.name == name).ToArray();
+    }
+
+    /// <summary>
     /// The last screen printed.
     /// </summary>
     public static string Last(string output)

@@ -9,21 +9,9 @@ using Xunit;
 /// </summary>
 public class PlayingTests
 {
-    static Transform[] Pieces(string name)
-    {
-        var level = GameControl.Instance.activeLevelGameObject.transform;
-        return Enumerable.Range(0, level.childCount).Select(level.GetChild).Where(t => t.name == name).ToArray();
-    }
-
     static int Alive()
     {
         return Touch2.Instance.platforms.Count(p => p != null);
-    }
-
-    static void Open(int stage, int level)
-    {
-        GameControl.Instance.QuitLevel();
-        GameControl.Instance.LoadLevel(stage, level);
     }
 
     /// <summary>
@@ -31,7 +19,7 @@ public class PlayingTests
     /// </summary>
     static BonusBehavior Offer(int stage, int level, BonusType type)
     {
-        Open(stage, level);
+        Play.Open(stage, level);
         Play.Do("wait 0.1");
         BonusBehavior.Instance.SetEnabled(new[] { type });
         Play.Do("wait 5");
@@ -63,7 +51,7 @@ public class PlayingTests
         });
         Assert.Contains("EggHittingWeb", Play.Do("wait 2.5"));
         Assert.True(hits > 0);
-        Assert.InRange(Pieces("Egg").Single().position.y, 6f, 10f);
+        Assert.InRange(Play.Pieces("Egg").Single().position.y, 6f, 10f);
     }
 
     [Fact]
@@ -109,7 +97,7 @@ public class PlayingTests
         Play.Do("tap 300 100");
         Assert.Empty(Touch2.Instance.platforms);
         Assert.All(web, p => Assert.True(p == null));
-        Assert.Equal(web.Length, Pieces("Residue").Length);
+        Assert.Equal(web.Length, Play.Pieces("Residue").Length);
     }
 
     [Fact]
@@ -119,7 +107,7 @@ public class PlayingTests
         Play.Start();
         Play.Level(0, 0);
         // 1-15 has eggs enough to last.
-        Open(0, 14);
+        Play.Open(0, 14);
         Play.Do("swipe 150 620 450 580");
         var count = Alive();
         Play.Do("wait 2.9");
@@ -190,9 +178,9 @@ public class PlayingTests
         Play.Start();
         Play.Level(0, 0);
         // 1-3 offers MoonGravity and SuperGravity.
-        Open(0, 2);
+        Play.Open(0, 2);
         Play.Do("wait 4.9");
-        var bonus = Pieces("Bonus").Single();
+        var bonus = Play.Pieces("Bonus").Single();
         Assert.False(bonus.GetComponent<SpriteRenderer>().enabled);
         Play.Do("wait 0.2");
         Assert.True(bonus.GetComponent<SpriteRenderer>().enabled);
@@ -254,7 +242,7 @@ public class PlayingTests
         // Freeze stops the eggs where they are for a second.
         Tap(Offer(0, 7, BonusType.Freeze).transform);
         Assert.Equal(Vector2.zero, Physics2D.gravity);
-        var egg = Pieces("Egg").Single();
+        var egg = Play.Pieces("Egg").Single();
         var place = egg.position;
         Play.Do("wait 0.9");
         Assert.Equal(place, egg.position);
@@ -270,10 +258,10 @@ public class PlayingTests
         Play.Start();
         Play.Level(0, 0);
         // 3-15: a white target and a black one, and only ReduceTraps.
-        Open(2, 14);
+        Play.Open(2, 14);
         Play.Do("wait 5.1");
-        var targets = Pieces("Target");
-        Tap(Pieces("Bonus").Single());
+        var targets = Play.Pieces("Target");
+        Tap(Play.Pieces("Bonus").Single());
         Assert.Equal(new[] { 1.75f, 0.5f }, targets.Select(t => t.localScale.x));
         Play.Do("wait 9.9");
         Assert.Equal(new[] { 1.75f, 0.5f }, targets.Select(t => t.localScale.x));
