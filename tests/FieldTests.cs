@@ -66,6 +66,15 @@ public class FieldTests
         var start = target.position;
         Play.Do("wait 1");
         Assert.NotEqual(start, target.position);
+
+        // 2-9: moss with rotation points alone swings from 90 to -90 degrees over 5 s and back.
+        Play.Open(1, 8);
+        var branch = Play.Pieces("Moss").Single();
+        Assert.True(branch.GetComponent<AutoMovement>().enabled);
+        Play.Do("wait 5");
+        Assert.Equal(270f, branch.localRotation.eulerAngles.z, 1f);
+        Play.Do("wait 5");
+        Assert.Equal(90f, branch.localRotation.eulerAngles.z, 1f);
     }
 
     [Fact]

@@ -43,16 +43,17 @@ namespace AssemblyCSharp
 		protected abstract void UpdateAutoMovement ();
 
 		/// <summary>
-		/// Without movement points the AutoMovement is turned off, so the piece stays still; as in
-		/// WoodBuilder, rotation points are used only together with movement points.
+		/// Without movement or rotation points the AutoMovement is turned off, so the piece stays
+		/// still; either kind alone moves or turns it.
 		/// </summary>
 		protected void SetAutoMovement (AutoMovement automov)
 		{
-			if (this.controlPoints == null) {
+			if (this.controlPoints == null && this.rotationControlPoints == null) {
 				automov.enabled = false;
 				return;
 			}
-			automov.SetControlPoints (this.controlPoints);
+			if (this.controlPoints != null)
+				automov.SetControlPoints (this.controlPoints);
 			if (this.rotationControlPoints != null)
 				automov.SetRotationControlPoints (this.rotationControlPoints);
 			automov.animationTime = this.animationTime;
