@@ -88,12 +88,12 @@ public class BonusBehavior : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Type is read when the event fires, so if a new random type was drawn while the bonus ran,
-	/// listeners receive that type rather than the one that ended.
+	/// The type is the ended bonus's own, so a new random type drawn while the bonus ran does not
+	/// reach listeners.
 	/// </summary>
 	void HandleBonusEnded (object sender, EventArgs e) {
 		if (Bonus != null) {
-			Bonus(this, new BonusEventArgs(false, Type));
+			Bonus(this, new BonusEventArgs(false, ((AssemblyCSharp.Bonus)sender).Type));
 		}
         thisParticleSystem.Stop();
 	}

@@ -77,8 +77,8 @@ public class HudBehavior : MonoBehaviour
 
     void Update()
     {
-        // metadata is only set when a level starts, so before then this would throw.
-        if (!metadata.Over && Input.GetKeyDown(KeyCode.Escape))
+        // metadata is only set when a level starts, so before then Escape does nothing.
+        if (metadata != null && !metadata.Over && Input.GetKeyDown(KeyCode.Escape))
         {
             PauseGame();
         }

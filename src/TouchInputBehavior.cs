@@ -201,6 +201,7 @@ public class TouchInputBehavior : MonoBehaviour {
                 if (Vector2.Distance(touch.position, singleTouchOrigin) < 1e-05f)
                 {
                     ShowPaddle(false);
+                    Clear();
                     return;
                 }
 

@@ -66,8 +66,10 @@ public class TutorialBonusBehavior : MonoBehaviour
 	{
 		bonus.ActivateBonus();
 		LevelManager.OnBonusTriggered();
-		// The pickup hides itself once fired, so it cannot be collected again until reactivated.
-		gameObject.SetActive(false);
+		// The pickup hides its sprite and collider once fired, so it cannot be collected again until
+		// BonusStep shows it; the object stays active so its particles show while the bonus runs.
+		GetComponent<SpriteRenderer>().enabled = false;
+		GetComponent<Collider2D>().enabled = false;
 		SoundController.Instance.PlaySound(SoundController.SoundType.Bonus);
 	}
 }

@@ -154,6 +154,25 @@ public class ComponentTests
         var residue = Host.Roots.Single(r => r.name == "Residue").transform;
         Assert.Equal("(-6.25, -17.50, 0.00)", residue.position.ToString());
         Assert.Equal(25f / 4, residue.localScale.x, 3);
+
+        // A touch released where it began on the egg lets the egg go, so a drag on empty space
+        // after it leaves a paddle and flings nothing.
+        egg.velocity = Vector2.zero;
+        var onEgg = (Vector2)Camera.main.WorldToScreenPoint(egg.transform.position);
+        Touch(TouchPhase.Began, onEgg);
+        Touch(TouchPhase.Ended, onEgg);
+        Touch(TouchPhase.Began, new Vector2(100, 200));
+        Touch(TouchPhase.Moved, new Vector2(300, 200));
+        Touch(TouchPhase.Ended, new Vector2(300, 200));
+        Assert.Equal(Vector2.zero, egg.velocity);
+        Assert.True(paddle.GetComponent<Collider2D>().enabled && paddle.GetComponent<Renderer>().enabled);
+    }
+
+    static void Touch(TouchPhase phase, Vector2 at)
+    {
+        Host.SetTouches(new Touch { position = at, phase = phase });
+        Frames(1);
+        Host.SetTouches();
     }
 
     static void Drag(Vector2 from, Vector2 to)

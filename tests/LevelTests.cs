@@ -121,6 +121,19 @@ public class LevelTests
     }
 
     [Fact]
+    public void ACutOffSaveLeavesTheBuiltInLevelsAndIsSavedOver()
+    {
+        if (Play.Elsewhere()) return;
+        var folder = OldSave();
+        var file = Path.Combine(folder, "Levels.dat");
+        File.WriteAllText(file, File.ReadAllText(file).Substring(0, 200));
+        Assert.Contains("button ResumeButton: Resume 1-1", Play.Start(folder));
+        Play.Level(0, 0);
+        Play.Do("wait 12");
+        Assert.Equal("100", XDocument.Load(file).Descendants("HighScore").First().Value);
+    }
+
+    [Fact]
     public void AWorsePlayKeepsTheBestStarsAndHighScore()
     {
         if (Play.Elsewhere()) return;

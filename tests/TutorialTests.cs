@@ -18,9 +18,9 @@ public class TutorialTests
         ("wait 6", "tap anywhere to finish the tutorial", "tap 300 480"),
     };
 
-    static void PlaySteps(int count)
+    static void PlaySteps(int count, int from = 0)
     {
-        foreach (var (wait, text, input) in Steps.Take(count))
+        foreach (var (wait, text, input) in Steps.Skip(from).Take(count))
         {
             Assert.Contains("TutorialText: " + text, Play.Last(Play.Do(wait)));
             Play.Do(input);
@@ -33,7 +33,12 @@ public class TutorialTests
         if (Play.Elsewhere()) return;
         Play.Start();
         Play.Do("click PlayButton");
-        PlaySteps(Steps.Length);
+        PlaySteps(6);
+        // The tapped power-up hides, and its particles show in the bonus's colour.
+        var bonus = TutorialBehavior.Instance.transform.Find("TutorialBonus");
+        Assert.True(bonus.gameObject.activeInHierarchy && bonus.GetComponent<ParticleSystem>().isPlaying);
+        Assert.False(bonus.GetComponent<SpriteRenderer>().enabled);
+        PlaySteps(Steps.Length - 6, 6);
         Assert.Contains("[MainMenu]", Play.Last(Play.Do("wait 1")));
         Assert.Equal(1, PlayerPrefs.GetInt("PassedTutorial"));
     }
@@ -45,8 +50,8 @@ public class TutorialTests
         Play.Start();
         Play.Do("click PlayButton");
         // Left while the egg falls onto the web, while time stands still for its removal, between
-        // the two eggs of the colours, and before the power-up is tapped.
-        foreach (var (count, wait) in new[] { (2, "wait 0"), (2, "wait 5"), (3, "wait 6"), (5, "wait 3") })
+        // the two eggs of the colours, before the power-up is tapped and after.
+        foreach (var (count, wait) in new[] { (2, "wait 0"), (2, "wait 5"), (3, "wait 6"), (5, "wait 3"), (6, "wait 0") })
         {
             PlaySteps(count);
             Play.Do(wait);

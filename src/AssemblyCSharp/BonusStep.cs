@@ -33,6 +33,8 @@ namespace AssemblyCSharp
 			helper.mossTranform.gameObject.SetActive(false);
 			helper.target.gameObject.SetActive(false);
 			helper.bonus.gameObject.SetActive(true);
+			helper.bonus.GetComponent<SpriteRenderer>().enabled = true;
+			helper.bonus.GetComponent<Collider2D>().enabled = true;
 						
 			// Both handlers unsubscribe themselves on their first call. Removing a new delegate
 			// for the same method works because delegates compare by target and method. An exit

@@ -55,6 +55,7 @@ namespace AssemblyCSharp
 				helper.eggTransform.localPosition = new Vector3(-10, 27);
 				helper.eggTransform.localRotation = Quaternion.identity;
 				helper.eggRigidBody.velocity = Vector2.zero;
+				helper.eggRigidBody.angularVelocity = 0;
 			}
 		}
 		

@@ -200,9 +200,19 @@ namespace AssemblyCSharp
                 XmlSerializer xml = new XmlSerializer(typeof(WorldsPersistency));
                 using (FileStream file = new FileStream(levelsDataFileLocation, FileMode.Open))
                 {
-                    // DTD processing is prohibited and no resolver is set, so the file cannot pull
-                    // in external entities.
-                    var loadedWorlds = xml.Deserialize(XmlReader.Create(file, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null })) as WorldsPersistency;
+                    WorldsPersistency loadedWorlds;
+                    try
+                    {
+                        // DTD processing is prohibited and no resolver is set, so the file cannot pull
+                        // in external entities.
+                        loadedWorlds = xml.Deserialize(XmlReader.Create(file, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null })) as WorldsPersistency;
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // A truncated or corrupt save is passed over like a missing one, so the
+                        // built-in defaults stay and the next save replaces it.
+                        return;
+                    }
                     //Add new worlds
                     foreach (var world in worlds)
                     {

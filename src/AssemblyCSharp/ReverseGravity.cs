@@ -23,7 +23,7 @@ namespace AssemblyCSharp
 
 		public override BonusType Type {
 			get {
-				return BonusType.SuperGravity;
+				return BonusType.ReverseGravity;
 			}
 		}
 
