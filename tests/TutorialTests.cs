@@ -34,7 +34,7 @@ public class TutorialTests
         Play.Start();
         Play.Do("click PlayButton");
         PlaySteps(6);
-        // The tapped power-up hides, and its particles show in the bonus's colour.
+        // The tapped power-up hides, and its particles play on its still active object.
         var bonus = TutorialBehavior.Instance.transform.Find("TutorialBonus");
         Assert.True(bonus.gameObject.activeInHierarchy && bonus.GetComponent<ParticleSystem>().isPlaying);
         Assert.False(bonus.GetComponent<SpriteRenderer>().enabled);
