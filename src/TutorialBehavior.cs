@@ -24,7 +24,7 @@ public class TutorialBehavior : MonoBehaviour {
 		Text tutorialText = textArea.FindChild("TutorialText").GetComponent<Text>();
 		eggTransform = transform.FindChild("Egg");
 		eggRigidBody = eggTransform.GetComponent<Rigidbody2D>();
-		Transform mossTranform = transform.FindChild("Moss");
+		Transform mossTransform = transform.FindChild("Moss");
 		Transform startTouch = transform.FindChild("StartTouch");
 		Transform stopTouch = transform.FindChild("EndTouch");
 		Transform touchAnimator = transform.FindChild("TouchAnimator");
@@ -48,7 +48,7 @@ public class TutorialBehavior : MonoBehaviour {
 			touchAnimator = touchAnimator, 
 			touchInput = touchInput,
 			textArea = textArea,
-			mossTranform = mossTranform,
+			mossTransform = mossTransform,
 			lockImage = lockImage,
 			target = target,
 			bonusImage = bonusImage,

@@ -30,7 +30,7 @@ namespace AssemblyCSharp
 			helper.touchInput.CreatePlatforms(new Vector3[] { Camera.main.ScreenToWorldPoint(new Vector3(Screen.width / 3f, Screen.height / 2f)), Camera.main.ScreenToWorldPoint(new Vector3(2f * Screen.width / 3f, Screen.height / 2f))});
 			
 			helper.eggTransform.gameObject.SetActive(false);
-			helper.mossTranform.gameObject.SetActive(false);
+			helper.mossTransform.gameObject.SetActive(false);
 			helper.target.gameObject.SetActive(false);
 			helper.bonus.gameObject.SetActive(true);
 			helper.bonus.GetComponent<SpriteRenderer>().enabled = true;

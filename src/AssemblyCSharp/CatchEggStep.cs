@@ -26,7 +26,7 @@ namespace AssemblyCSharp
 			helper.touchInput.enabled = true;
 			helper.lockImage.enabled = false;
 			helper.eggTransform.gameObject.SetActive(true);
-			helper.mossTranform.gameObject.SetActive(false);
+			helper.mossTransform.gameObject.SetActive(false);
 			helper.target.gameObject.SetActive(true);
 		}
 		

@@ -34,7 +34,7 @@ namespace AssemblyCSharp
 			helper.touchInput.DestroyPlatforms(true, false);
 			ResetEgg(new Vector3(0, 9));
 			ResetTarget(new Vector3(0, -10), new Vector3(2, 2));
-			helper.mossTranform.gameObject.SetActive(false);
+			helper.mossTransform.gameObject.SetActive(false);
 			helper.target.gameObject.SetActive(true);
 			helper.lockImage.enabled = false;
 		}

@@ -28,7 +28,7 @@ namespace AssemblyCSharp
 			helper.touchInput.enabled = false;
 			helper.lockImage.enabled = true;
 			helper.eggTransform.gameObject.SetActive(true);
-			helper.mossTranform.gameObject.SetActive(false);
+			helper.mossTransform.gameObject.SetActive(false);
 			helper.target.gameObject.SetActive(true);
 			helper.falseTarget.gameObject.SetActive(true);
 			// The false target at x = -10 sits under the first egg, and the real target at x = 10

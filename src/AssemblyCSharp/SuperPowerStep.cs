@@ -21,7 +21,7 @@ namespace AssemblyCSharp
 			hideText = false;
 			ResetEgg(new Vector3(0, -8));
 			helper.eggTransform.gameObject.SetActive(true);
-			helper.mossTranform.gameObject.SetActive(true);
+			helper.mossTransform.gameObject.SetActive(true);
 			helper.target.gameObject.SetActive(true);
 			helper.touchInput.enabled = true;
 			// SuperPowerOnly limits input to the power itself, so the player cannot draw webs

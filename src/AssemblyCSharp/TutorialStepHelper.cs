@@ -19,7 +19,7 @@ namespace AssemblyCSharp
 		public Transform stopTouch;
 		public Transform touchAnimator;
 		public Transform eggTransform;
-		public Transform mossTranform;
+		public Transform mossTransform;
 		public Transform target;
 		public Transform bonus;
 		public Transform falseTarget;
