@@ -60,7 +60,7 @@ namespace AssemblyCSharp
 			if (!isCurrentStep) return;
 			// The coroutine runs on the egg's EggBehavior. Unity stops it if that object is
 			// deactivated before the 4 s pass.
-			eu = helper.eggTransform.GetComponent<EggBehavior>().StartCoroutine(FireStepCompleted(4f));
+			endStepCoroutine = helper.eggTransform.GetComponent<EggBehavior>().StartCoroutine(FireStepCompleted(4f));
 			LevelManager.WebHit -= new EventHandler(HandleWebHit);
 		}
 		

@@ -8,8 +8,6 @@ namespace AssemblyCSharp
 	/// </summary>
 	public class HitWebStep : TutorialStep
 	{
-		private Coroutine endStepCoroutine;
-		
 		public HitWebStep (TutorialStepHelper helper) : base(helper)
 		{
 		}

@@ -13,7 +13,7 @@ namespace AssemblyCSharp
 		public event EventHandler StepCompleted;
 
 		protected TutorialStepHelper helper;
-		protected Coroutine eu;
+		protected Coroutine endStepCoroutine;
 
 		public TutorialStep(TutorialStepHelper helper)
 		{
