@@ -15,12 +15,12 @@ namespace AssemblyCSharp
 		/// Ends the bonus early once no eggs are left active; the active check makes repeated
 		/// notifications harmless.
 		/// </summary>
-		private void HandlePropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e1)
+		private void HandlePropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
 			if (!active) {
 				return;
 			} 
-			if (e1.PropertyName == "ActiveEggs" && GameControl.Instance.CurrentLevelMetadata.ActiveEggs == 0) {
+			if (e.PropertyName == "ActiveEggs" && GameControl.Instance.CurrentLevelMetadata.ActiveEggs == 0) {
 				DeactivateBonus ();
 			}
 		}

@@ -7,7 +7,7 @@ namespace AssemblyCSharp
 		private Vector3 position;
 		private Quaternion rotation;
 		private Vector3 scale;
-		private float magnitute;
+		private float magnitude;
 		private float variance;
 		float duration;
 
@@ -16,7 +16,7 @@ namespace AssemblyCSharp
 			this.position = position;
 			this.rotation = rotation;
 			this.scale = scale;
-			this.magnitute = magnitude;
+			this.magnitude = magnitude;
 			this.variance = variance;
 			this.duration = duration;
 		}
@@ -37,7 +37,7 @@ namespace AssemblyCSharp
 			// The angle is fixed at 90 degrees in the effector's frame, so the direction comes
 			// only from the object's rotation.
 			effector.forceAngle = 90;
-			effector.forceMagnitude = this.magnitute;
+			effector.forceMagnitude = this.magnitude;
 
 			var particleEmitter = wind.FindChild("ParticleEmitter").GetComponent<ParticleSystem>();
 			// Particle lifetime grows with the square root of the height: a scale.y of 30 gives
