@@ -71,15 +71,13 @@ namespace AssemblyCSharp
 				// one. Orientation is read only once.
 				if(Screen.height > Screen.width)
 				{
-					Sprite s = tallBackground;
-					background.sprite = s;
-					defaultBackground = s;
+					defaultBackground = tallBackground;
+					background.sprite = defaultBackground;
 				}
 				else
 				{
-					Sprite s = wideBackground;
-					background.sprite = s;
-					defaultBackground = s;
+					defaultBackground = wideBackground;
+					background.sprite = defaultBackground;
 				}
 			}
 			else if(Instance != this)
@@ -167,21 +165,21 @@ namespace AssemblyCSharp
 			GameObject mainMenu = InitializeUIElement(mainMenuContainerPrefab, transform);
 			displays[DisplayType.MainMenu] = mainMenu;
 
-			GameObject combat = InitializeUIElement(hudPrefab, transform);
-			RectTransform combatRect = combat.GetComponent<RectTransform>();
+			GameObject hud = InitializeUIElement(hudPrefab, transform);
+			RectTransform rect = hud.GetComponent<RectTransform>();
 			// Zero offsets make the rect match its anchors exactly, with no margin.
-			combatRect.offsetMin = Vector2.zero;
-			combatRect.offsetMax = Vector2.zero;
-			displays[DisplayType.Game] = combat;
+			rect.offsetMin = Vector2.zero;
+			rect.offsetMax = Vector2.zero;
+			displays[DisplayType.Game] = hud;
 
-			GameObject tutorial = (GameObject) Instantiate(tutorialPrefab);
+			GameObject tutorial = Instantiate(tutorialPrefab);
 			// Unlike the other displays, the tutorial is centred at zero and keeps the scale that
 			// parenting gives it.
 			tutorial.transform.parent = transform;
 			tutorial.transform.localPosition = Vector3.zero;
-			combatRect = tutorial.GetComponent<RectTransform>();
-			combatRect.offsetMin = Vector2.zero;
-			combatRect.offsetMax = Vector2.zero;
+			rect = tutorial.GetComponent<RectTransform>();
+			rect.offsetMin = Vector2.zero;
+			rect.offsetMax = Vector2.zero;
 			// The HUD gets the inverse scale so its size is unaffected. For example, a tutorial
 			// scale of 0.5 gives the HUD a scale of 2.
 			float scale = tutorial.transform.localScale.x;
@@ -207,9 +205,9 @@ namespace AssemblyCSharp
 			displays[DisplayType.Pause] = pause;
 
 			GameObject intro = InitializeUIElement(introPrefab, transform);
-			combatRect = intro.GetComponent<RectTransform>();
-			combatRect.offsetMin = Vector2.zero;
-			combatRect.offsetMax = Vector2.zero;
+			rect = intro.GetComponent<RectTransform>();
+			rect.offsetMin = Vector2.zero;
+			rect.offsetMax = Vector2.zero;
 			displays[DisplayType.Intro] = intro;
 
 			//GameOver
@@ -231,11 +229,10 @@ namespace AssemblyCSharp
 		}
 
 	
-		void InitializeButtons(GameObject prefab, string header, out GameObject gameObject)
+		void InitializeButtons(GameObject prefab, string header, out GameObject buttons)
 		{
-			GameObject this_gameObject = InitializeUIElement(prefab, transform);
-			this_gameObject.name = header;
-			gameObject = this_gameObject;
+			buttons = InitializeUIElement(prefab, transform);
+			buttons.name = header;
 		}
 
 		/// <summary>
@@ -244,15 +241,15 @@ namespace AssemblyCSharp
 		/// </summary>
 		GameObject InitializeUIElement(GameObject prefab, Transform parent, bool setParent = true)
 		{
-			GameObject instance = (GameObject)Instantiate(prefab);
+			GameObject instance = Instantiate(prefab);
 			if(setParent)
 			{
 				instance.transform.SetParent(parent);
 			}
-			RectTransform instance_rect_transform = instance.GetComponent<RectTransform>();
-			RectTransform prefab_rect_transform = prefab.GetComponent<RectTransform>();
-			instance_rect_transform.localPosition = prefab_rect_transform.localPosition;
-			instance_rect_transform.localScale = prefab_rect_transform.localScale;
+			RectTransform instanceRect = instance.GetComponent<RectTransform>();
+			RectTransform prefabRect = prefab.GetComponent<RectTransform>();
+			instanceRect.localPosition = prefabRect.localPosition;
+			instanceRect.localScale = prefabRect.localScale;
 			return instance;
 		}
 	}
