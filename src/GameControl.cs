@@ -16,7 +16,7 @@ public class GameControl : MonoBehaviour {
 	public GameObject levelPrefab;
 	public bool gameInProgress;
 	private bool paused;
-	private int gameIndex = -1;
+	private int levelIndex = -1;
 	private int worldIndex = -1;
 
 	/// <summary>
@@ -87,7 +87,7 @@ public class GameControl : MonoBehaviour {
 		// Resets the level's state from any earlier play before it starts again.
 		ClearMetadata (currentLevel.LevelMetadata);
 		this.worldIndex = worldIndex;
-		this.gameIndex = levelIndex;
+		this.levelIndex = levelIndex;
 		// Raises LevelStarted, which sets gameInProgress through OnLevelStarted.
 		LevelManager.OnLevelStarted ();
 
@@ -117,14 +117,14 @@ public class GameControl : MonoBehaviour {
 			EndLevel (0, 0);
 			LevelManager.OnLevelCompleted (0, 0, false);
 		}
-		LoadLevel (worldIndex, gameIndex);
+		LoadLevel (worldIndex, levelIndex);
 	}
 
 	// goes to the next level
 	public void NextLevel(){
 		// After the last level of a world, play moves to level 0 of the next world.
-		if (gameIndex < LevelManager.Worlds [worldIndex].Levels.Count - 1) {
-			LoadLevel (worldIndex, gameIndex + 1);
+		if (levelIndex < LevelManager.Worlds [worldIndex].Levels.Count - 1) {
+			LoadLevel (worldIndex, levelIndex + 1);
 		} else {
 			LoadLevel (worldIndex + 1, 0);
 		}
@@ -133,10 +133,10 @@ public class GameControl : MonoBehaviour {
 	public bool IsNextLevelEnabled
 	{
 		get {
-			bool isLastLevelInWorld = gameIndex == LevelManager.Worlds [worldIndex].Levels.Count - 1;
+			bool isLastLevelInWorld = levelIndex == LevelManager.Worlds [worldIndex].Levels.Count - 1;
 			bool isLastWorld = worldIndex == LevelManager.Worlds.Count - 1;
 			// Null after the last level of the last world, which makes the result false.
-			Level nextLevel = isLastLevelInWorld ? (isLastWorld ? null : LevelManager.Worlds [worldIndex + 1].Levels [0]) : LevelManager.Worlds [worldIndex].Levels [gameIndex + 1];
+			Level nextLevel = isLastLevelInWorld ? (isLastWorld ? null : LevelManager.Worlds [worldIndex + 1].Levels [0]) : LevelManager.Worlds [worldIndex].Levels [levelIndex + 1];
 			return nextLevel != null ? nextLevel.LevelMetadata.Enabled : false;		
 		}
 	}
@@ -147,17 +147,16 @@ public class GameControl : MonoBehaviour {
 
 	public void EndLevel(int stars, int score){		
 		bool levelChanged = false;
-		var l = LevelManager.Worlds [worldIndex].Levels [gameIndex];
 		// Uses the stored indices, so a level must have been loaded before this runs.
-		l.Cleanup ();
+		LevelManager.Worlds [worldIndex].Levels [levelIndex].Cleanup ();
 		Destroy (activeLevelGameObject);
 		gameInProgress = false;
 
 		// Any star is a pass and unlocks the next level, or the next world and its first level.
 		if (stars > 0) {
 			// enable next level
-			if (gameIndex < LevelManager.Worlds [worldIndex].Levels.Count - 1) {
-				var nextLevelIndex = gameIndex + 1;
+			if (levelIndex < LevelManager.Worlds [worldIndex].Levels.Count - 1) {
+				var nextLevelIndex = levelIndex + 1;
 				LevelManager.Worlds [worldIndex].Levels [nextLevelIndex].LevelMetadata.Enabled = true;
 			} else if (worldIndex < LevelManager.Worlds.Count - 1) {
 				LevelManager.Worlds [worldIndex + 1].WorldMetadata.Enabled = true;
