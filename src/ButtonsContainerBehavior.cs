@@ -7,24 +7,24 @@ public abstract class ButtonsContainerBehavior : MonoBehaviour
 {
     protected GameObject InitializeUIElement(GameObject prefab, Transform parent, bool setParent = true)
     {
-        GameObject gameObject = (GameObject)Instantiate(prefab);
+        GameObject instance = Instantiate(prefab);
         if (setParent)
         {
-            gameObject.transform.SetParent(parent);
+            instance.transform.SetParent(parent);
         }
-        RectTransform rt = gameObject.GetComponent<RectTransform>();
+        RectTransform rt = instance.GetComponent<RectTransform>();
         RectTransform srt = prefab.GetComponent<RectTransform>();
 
         rt.localPosition = srt.localPosition;
         rt.localScale = srt.localScale;
 
-        Button b = gameObject.GetComponent<Button>();
+        Button b = instance.GetComponent<Button>();
 
         if (b != null) {
             b.onClick.AddListener(() => { ButtonClicked(b); });
         }
 
-        return gameObject;
+        return instance;
 
     }
     /// <summary>

@@ -102,7 +102,7 @@ public class EggBehavior : MonoBehaviour {
                     SoundController.Instance.PlaySound(SoundController.SoundType.EggCracked);
                     GameControl.Instance.CurrentLevelMetadata.MissedEggs++;
                     LevelManager.OnEggMissed();
-                    Transform spawnedParticle = Instantiate(eggShellEmitterPrefab) as Transform;
+                    Transform spawnedParticle = Instantiate(eggShellEmitterPrefab);
                     spawnedParticle.parent = transform.parent;
                     spawnedParticle.localPosition = transform.localPosition;
                     Destroy(gameObject);

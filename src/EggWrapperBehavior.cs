@@ -38,7 +38,7 @@ public class EggWrapperBehavior : MonoBehaviour {
                 {
                     GameControl.Instance.CurrentLevelMetadata.MissedEggs++;
                     LevelManager.OnEggMissed();
-                    Transform spawnedParticle = Instantiate(eggShellEmitterPrefab) as Transform;
+                    Transform spawnedParticle = Instantiate(eggShellEmitterPrefab);
                     spawnedParticle.parent = transform.parent;
                     spawnedParticle.localPosition = transform.localPosition;
                     Destroy(gameObject);

@@ -10,7 +10,7 @@ public class EggsEmitterBehavior : MonoBehaviour {
     /// </summary>
     public void Emit()
     {
-        Transform eggTransform = Instantiate(eggPrefab) as Transform;
+        Transform eggTransform = Instantiate(eggPrefab);
         eggTransform.GetComponent<SpriteRenderer>().color = color;
         eggTransform.transform.SetParent(transform.parent.parent);
         eggTransform.transform.localPosition = new Vector3(

@@ -13,7 +13,7 @@ public class TutorialTargetBehavior : MonoBehaviour
 			LevelManager.OnEggHit();
 			// Each hit spawns a fresh emitter, centred on the target at unit scale, which is
 			// removed once it stops playing.
-			Transform emitter = (Transform)Instantiate(targetEmitterPrefab);
+			Transform emitter = Instantiate(targetEmitterPrefab);
 			emitter.parent = transform;
 			emitter.localPosition = Vector2.zero;
 			emitter.localScale = Vector2.one;

@@ -31,7 +31,7 @@ public class WoodPainter : MonoBehaviour {
             int i = 0;
             for (int j = 1; j < points.Length; j++)
             {
-                var wood = (Transform)Instantiate(woodPrefab);
+                var wood = Instantiate(woodPrefab);
                 wood.parent = transform;
                 // Share of the path so far, from 0 up toward 1.
                 float quarter = (float)i / points.Length;
