@@ -30,7 +30,6 @@ public class EggWrapperBehavior : MonoBehaviour {
                 var speedThreshold = obstacle.BreakSpeed;
                 contacts.Add(id, null);
 
-                Rigidbody2D eggRb = GetComponent<Rigidbody2D>();
                 Debug.Log("Relative speed: " + collision.relativeVelocity);
                 Debug.Log("Relative magnitute: " + collision.relativeVelocity.magnitude);
 

@@ -195,8 +195,7 @@ public class Touch2 : MonoBehaviour {
             superPowerTimeLeft = Mathf.Min(maxSuperPowerTime, superPowerTimeLeft + Time.deltaTime);
         }
         // maxSuperPowerTime must be positive; the HUD receives a 0..1 fraction.
-        float float01 = superPowerTimeLeft / maxSuperPowerTime;
-        HudBehavior.Instance.UpdateSuperPowerBar(float01);
+        HudBehavior.Instance.UpdateSuperPowerBar(superPowerTimeLeft / maxSuperPowerTime);
     }
 
     public void DestroyPlatforms(bool destroyControlPoints = false, bool withResidue = false) {
@@ -292,11 +291,9 @@ public class Touch2 : MonoBehaviour {
 
         // Must run before q0 takes q1 below, so each call adds only the movement since the last
         // one.
-        var length = Vector2.Distance(q0, q1);
-        accumulatedLength += length;
+        accumulatedLength += Vector2.Distance(q0, q1);
 
-        var time = Time.deltaTime;
-        accumulatedTime += time;
+        accumulatedTime += Time.deltaTime;
 
         // From here p0 and p1 both give the latest position, which ReverseGravity uses to place
         // its particles.
@@ -436,9 +433,7 @@ public class Touch2 : MonoBehaviour {
             var p1 = controlPoints[start];
             var p0 = controlPoints[end];
 
-            var calcDistance = Vector3.Distance(p1, p0);
-            
-            distance += calcDistance;
+            distance += Vector3.Distance(p1, p0);
 
             // store index
             index = end;

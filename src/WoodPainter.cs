@@ -34,9 +34,9 @@ public class WoodPainter : MonoBehaviour {
                 var wood = Instantiate(woodPrefab);
                 wood.parent = transform;
                 // Share of the path so far, from 0 up toward 1.
-                float quarter = (float)i / points.Length;
+                float progress = (float)i / points.Length;
                 // Width grows linearly from 0.5 at the start toward 2 at the end.
-                float width = 0.5f * (1 - quarter) + quarter * 2;
+                float width = 0.5f * (1 - progress) + progress * 2;
                 Common.SetPositionAndSize(wood, points[i], points[j], width, 2f);
                 i++;
             }
