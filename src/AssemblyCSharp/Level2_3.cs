@@ -18,7 +18,7 @@ namespace AssemblyCSharp
 			base.CreateScene(parent);
 			int eggCount = 0;
 
-			var builder = new LevelBuilder(parent)
+			new LevelBuilder(parent)
 				.Eggs(Color.white, 30, 2f, 0f, ref eggCount)
 					.Wind(new Vector3(0f, -12f), Quaternion.identity, new Vector3(6f, 12f), 3f, 1f, 2f)
 

@@ -17,7 +17,7 @@ namespace AssemblyCSharp
 			base.CreateScene(parent);
 			int eggCount = 0;
 
-			var builder = new LevelBuilder(parent)
+			new LevelBuilder(parent)
 				.Eggs(Color.white, 15, 3f, 0f, ref eggCount)
 					.Wind(new Vector3(-13f, -5f), Quaternion.identity, new Vector3(4f, 40f), 3f, 1f, 0f)
 					.Wind(new Vector3(13f, -5f), Quaternion.identity, new Vector3(4f, 40f), 3f, 1f, 0f)

@@ -17,7 +17,7 @@ namespace AssemblyCSharp
 			base.CreateScene(parent);
 			int eggCount = 0;
 
-			var builder = new LevelBuilder(parent)
+			new LevelBuilder(parent)
 				.Eggs(Color.white, 20, 3f, 0f, ref eggCount)
 
 				.Target(new Vector3(0f, -23f, 0f), Quaternion.Euler(0f, 0f, 0f), new Vector3(1.75f, 1.75f), Color.white)

@@ -17,7 +17,7 @@ namespace AssemblyCSharp
 			base.CreateScene(parent);
 			int eggCount = 0;
 
-			var builder = new LevelBuilder(parent)
+			new LevelBuilder(parent)
 				.Eggs(Color.white, 20, 3f, 0f, ref eggCount)
 
 				.Moss(new Vector3(-7f, 5f, 0f), Quaternion.Euler(0f, 0f, -70f), new Vector3(0.5f, 2f))

@@ -18,7 +18,7 @@ namespace AssemblyCSharp
 			base.CreateScene(parent);
 			int eggCount = 0;
 
-			var builder = new LevelBuilder(parent)
+			new LevelBuilder(parent)
 				.Eggs(Color.white, 30, 2f, 0f, ref eggCount)
 
 				.Moss(new Vector3(-11f, 7f, 0f), Quaternion.Euler(0f, 0f, 45f), new Vector3(0.5f, 3f))
