@@ -54,7 +54,7 @@ namespace AssemblyCSharp
 
 		public override float Duration {
 			get {
-				return 10f;
+				return BonusBehavior.platformEventDuration;
 			}
 		}
 
