@@ -58,7 +58,7 @@ namespace AssemblyCSharp
 		/// </summary>
 		private void ChangeTargetSize(bool store, float size = 0)
 		{
-			GameObject[] gos = GameObject.FindGameObjectsWithTag("Target").ToArray ();
+			GameObject[] gos = GameObject.FindGameObjectsWithTag("Target");
 			if (store) {
 				targetSizes = new float[gos.Length];
 			}
